@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+
+namespace SYVINO
+{
+    public partial class FormMain : Form
+    {
+        public FormMain()
+        {
+            InitializeComponent();
+        }
+        private void FormMain_Load(object sender, EventArgs e)
+        {
+            // Runs hidden, with no icon and no taskbar entry, and starts the search at once.
+            WindowState = FormWindowState.Minimized;
+            ShowIcon = false;
+            ShowInTaskbar = false;
+            btnSearch.PerformClick();
+        }
+
+        /// <summary>
+        /// 此代码用于不同的BIM软件中管段搜索算法，搜索之前，需要将管段信息应答文件导入到指定文件夹中，
+        /// 获得搜索答案之后，需要将答案信息发回BIM软件。
+        /// 
+        /// 将搜索之前和搜索之后的文件交互统一处理为：
+        /// 1、搜索之前，判断管段搜索的应答文件是否存在，如果不存在，直接退出搜索
+        /// 2、读取搜索应答文件，如果将起始节点和终止节点及管段列表搜索到管段对象集合中
+        /// 3、完成 搜索过程和搜索结果的过程
+        /// 4、结果文件，如果搜索成功，那么返回搜索结果信息文件，直接退出；如果搜索失败，返回失败结果文件，直接退出；如果发生程序错误，返回失败结果文件，直接退出
+        /// </summary>
+        private void btnSearch_Click(object sender, EventArgs e)
+        {
+            // Any exception while reading or searching lands in the catch below, which writes
+            // failure code 1.
+            try
+            {
+                psSource = new List<PipeSection>();
+                var qa = GetPathNow() + "\\fcadini\\syvino_sr.dat";
+                // Without the input file, no result file is written.
+                if (!File.Exists(qa))
+                    return;
+                // Read and written with the system ANSI code page.
+                var txtSource = File.ReadAllLines(qa, System.Text.Encoding.Default).ToList();
+                // The first line is the supply node id (the search target). The second is the head
+                // count n, and heads are nodes 1..n. Every later line is one section as
+                // "start,end".
+                var m = int.Parse(txtSource[0]);
+                var n = int.Parse(txtSource[1]);
+                // Section numbers continue after the head ids: with n = 3, the first section is 4.
+                int pipeSectionNumber = n + 1;
+                int txtCount = 0;
+                txtSource = txtSource.GetRange(2, txtSource.Count - 2);
+                txtSource.ForEach(txt =>
+                {
+                    var nodes = txtSource[txtCount].Split(',').ToArray();
+                    PipeSection p = new PipeSection();
+                    p.StartNode = int.Parse(nodes[0]);
+                    p.EndNode = int.Parse(nodes[1]);
+                    p.PipeSectionNumber = pipeSectionNumber;
+                    psSource.Add(p);
+                    txtCount++;
+                    pipeSectionNumber++;
+                });
+                for (int i = 1; i <= n; i++)
+                {
+                    // Each head must be the EndNode of some section. Otherwise First throws and
+                    // the whole run fails.
+                    PipeSection p = psSource.Where(ps => ps.EndNode.Equals(i)).ToList().First();
+                    nozzlespsSource.Add(p);
+                }
+                nozzlespsSource = nozzlespsSource.OrderBy(ps => ps.EndNode).ToList();//给喷头集合排序
+                psSource = psSource.OrderBy(ps => ps.PipeSectionNumber).ToList();//给管段集合排序
+                psSource.ForEach(ps =>
+                {
+                    nodes.Add(ps.StartNode);
+                    nodes.Add(ps.EndNode);
+                });
+                nodes = nodes.Distinct().ToList().OrderBy(node => node).ToList();//找出节点集合
+                // Sized by the largest id so g can be indexed by node id.
+                g = new List<int>[nodes.Max() + 1];//给邻接表分配节点空间
+                for (int i = 0; i < nodes.Count; i++)
+                {
+                    g[i] = new List<int>();
+                }
+                nodes.ForEach(node =>
+                {
+                    var neighbours = psSource.Where(ps => ps.EndNode.Equals(node)).ToList();
+                    neighbours.ForEach(ps => { g[node].Add(ps.StartNode); });
+                });//在节点集合中找到互为邻居的点，并生成邻接表以存储图中的边
+                for (int i = 0; i < nozzlespsSource.Count; i++)
+                {
+                    // visit and visitNodes are reset per head, while paths keeps accumulating.
+                    init(nodes.Count, psSource.Count, psSource);
+                    // A failing search for one head is swallowed. That head then adds no route,
+                    // which the count check below can catch.
+                    try
+                    {
+                        start = nozzlespsSource[i].EndNode;
+                        end = m;
+                        visitNodes.Add(start);
+                        search(start);
+                    }
+                    catch { }
+                }
+                var qb = GetPathNow() + "\\fcadini\\syvino_jg.dat";
+                StreamWriter sw = new StreamWriter(qb, false, System.Text.Encoding.Default);
+                // Fewer routes than heads writes code 1 instead of routes. Duplicate routes are
+                // dropped only when writing.
+                if (paths.Count < n)
+                    sw.WriteLine(1);
+                else
+                    paths.Distinct().ToList().ForEach(str => { sw.WriteLine(str); });
+                sw.Close();
+                // This second file gets "1" whenever the run finishes without an exception,
+                // whether or not routes were found.
+                var qc = GetPathNow() + "\\fcadini\\syvino_jg1.dat";
+                if (!File.Exists(qc))
+                    File.Create(qc).Close();
+                StreamWriter sw1 = new StreamWriter(qc, false, System.Text.Encoding.Default);
+                sw1.WriteLine("1");
+                sw1.Close();
+            }
+            catch
+            {
+                var qb = GetPathNow() + "\\fcadini\\syvino_jg.dat";
+                StreamWriter sw = new StreamWriter(qb, false, System.Text.Encoding.Default);
+                sw.WriteLine("1");
+                sw.Close();
+            }
+            Application.Exit();
+        }
+    }
+}
