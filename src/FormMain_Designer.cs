@@ -59,7 +59,7 @@ namespace SYVINO
             this.Controls.Add(this.btnSearch);
             this.Name = "FormMain";
             this.Text = "搜索喷头路径";
-            this.Load += new System.EventHandler(this.FormMain_Load);
+            this.Shown += new System.EventHandler(this.FormMain_Shown);
             this.ResumeLayout(false);
         }
 
@@ -67,7 +67,7 @@ namespace SYVINO
         #endregion
 
         /// <summary>
-        /// Load clicks this button on start, so the search runs without user input.
+        /// Shown clicks this button on start, so the search runs without user input.
         /// </summary>
         private Button btnSearch;
     }

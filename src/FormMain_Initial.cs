@@ -13,7 +13,7 @@ namespace SYVINO
         {
             InitializeComponent();
         }
-        private void FormMain_Load(object sender, EventArgs e)
+        private void FormMain_Shown(object sender, EventArgs e)
         {
             // Runs hidden, with no icon and no taskbar entry, and starts the search at once.
             WindowState = FormWindowState.Minimized;
