@@ -82,7 +82,7 @@ namespace SYVINO
                 nodes = nodes.Distinct().ToList().OrderBy(node => node).ToList();//找出节点集合
                 // Sized by the largest id so g can be indexed by node id.
                 g = new List<int>[nodes.Max() + 1];//给邻接表分配节点空间
-                for (int i = 0; i < nodes.Count; i++)
+                for (int i = 0; i < g.Length; i++)
                 {
                     g[i] = new List<int>();
                 }
@@ -94,7 +94,7 @@ namespace SYVINO
                 for (int i = 0; i < nozzlespsSource.Count; i++)
                 {
                     // visit and visitNodes are reset per head, while paths keeps accumulating.
-                    init(nodes.Count, psSource.Count, psSource);
+                    init(g.Length, psSource.Count, psSource);
                     // A failing search for one head is swallowed. That head then adds no route,
                     // which the count check below can catch.
                     try
