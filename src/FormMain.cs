@@ -60,7 +60,8 @@ namespace SYVINO
                 MoveNext();
                 return;
             }
-            for (int i = 0; i < g[startNode].Count; i++)
+            // Once the stack is empty the walk is over, so this frame takes no further neighbour.
+            for (int i = 0; i < g[startNode].Count && visitNodes.Count > 0; i++)
             {
                 if (!visit[startNode, g[startNode][i]])
                 {
@@ -70,8 +71,8 @@ namespace SYVINO
                 }
                 else
                     visit[startNode, g[startNode][i]] = false;
-                // After the last neighbour, back off one node.
-                if (i == g[startNode].Count - 1)
+                // After the last neighbour, back off one node, unless the stack is already empty.
+                if (i == g[startNode].Count - 1 && visitNodes.Count > 0)
                 {
                     visitNodes.RemoveAt(visitNodes.Count - 1);
                     MoveNext();

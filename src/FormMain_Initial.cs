@@ -40,9 +40,12 @@ namespace SYVINO
             {
                 psSource = new List<PipeSection>();
                 var qa = GetPathNow() + "\\fcadini\\syvino_sr.dat";
-                // Without the input file, no result file is written.
+                // Without the input file, no result file is written and the program exits.
                 if (!File.Exists(qa))
+                {
+                    Application.Exit();
                     return;
+                }
                 // Read and written with the system ANSI code page.
                 var txtSource = File.ReadAllLines(qa, System.Text.Encoding.Default).ToList();
                 // The first line is the supply node id (the search target). The second is the head
@@ -91,26 +94,30 @@ namespace SYVINO
                     var neighbours = psSource.Where(ps => ps.EndNode.Equals(node)).ToList();
                     neighbours.ForEach(ps => { g[node].Add(ps.StartNode); });
                 });//在节点集合中找到互为邻居的点，并生成邻接表以存储图中的边
+                int found = 0;
                 for (int i = 0; i < nozzlespsSource.Count; i++)
                 {
                     // visit and visitNodes are reset per head, while paths keeps accumulating.
                     init(g.Length, psSource.Count, psSource);
-                    // A failing search for one head is swallowed. That head then adds no route,
-                    // which the count check below can catch.
+                    // A head counts as found only when its search adds a route and ends without an
+                    // error. A failing search is swallowed here and left to the check below.
                     try
                     {
                         start = nozzlespsSource[i].EndNode;
                         end = m;
+                        var count = paths.Count;
                         visitNodes.Add(start);
                         search(start);
+                        if (paths.Count > count)
+                            found++;
                     }
                     catch { }
                 }
                 var qb = GetPathNow() + "\\fcadini\\syvino_jg.dat";
                 StreamWriter sw = new StreamWriter(qb, false, System.Text.Encoding.Default);
-                // Fewer routes than heads writes code 1 instead of routes. Duplicate routes are
+                // A head that is not found writes code 1 instead of routes. Duplicate routes are
                 // dropped only when writing.
-                if (paths.Count < n)
+                if (found < n)
                     sw.WriteLine(1);
                 else
                     paths.Distinct().ToList().ForEach(str => { sw.WriteLine(str); });

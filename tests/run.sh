@@ -30,28 +30,22 @@ check() {
         echo "FAIL $1: expected [$2], got [$3]"
     fi
 }
-# The visible window whose name is $1.
-window() {
-    for w in $(xdotool search --onlyvisible --name . 2>/dev/null); do
-        [ "$(xdotool getwindowname "$w")" = "$1" ] && echo "$w" && return
-    done
-}
-
-# Supply node 9, heads 1..3; head 1 reaches 9 over a loop, from 7 through 4 and through 5.
-network='9\n3\n9,4\n9,5\n4,7\n5,7\n7,1\n4,2\n5,3\n'
-routes='1,8,6,4,
-1,8,7,5,
-2,9,4,
-3,10,5,'
-
-setup "$network"
+# Supply node 9, heads 1..3; head 1 reaches 9 over a loop, from 7 through 4 and through 5, and 4
+# also feeds 5.
+setup '9\n3\n9,4\n9,5\n4,7\n5,7\n7,1\n4,2\n5,3\n4,5\n'
 start
 check "routes: exit code" 0 $?
-check "routes: syvino_jg.dat" "$routes" "$(got syvino_jg.dat)"
+check "routes: syvino_jg.dat" "1,8,6,4,
+1,8,7,5,
+1,8,7,11,4,
+2,9,4,
+3,10,5,
+3,10,11,4," "$(got syvino_jg.dat)"
 check "routes: syvino_jg1.dat" 1 "$(got syvino_jg1.dat)"
 
-# Head 2 hangs off node 4, which no section joins to the supply node.
-setup '9\n2\n9,3\n3,1\n4,2\n'
+# Head 1 has two routes, over 3 and over 5; head 2 hangs off node 4, which no section joins to the
+# supply node.
+setup '9\n2\n9,3\n9,5\n3,6\n5,6\n6,1\n4,2\n'
 start
 check "no route: syvino_jg.dat" 1 "$(got syvino_jg.dat)"
 check "no route: syvino_jg1.dat" 1 "$(got syvino_jg1.dat)"
@@ -61,22 +55,10 @@ start
 check "malformed: syvino_jg.dat" 1 "$(got syvino_jg.dat)"
 check "malformed: syvino_jg1.dat" missing "$(got syvino_jg1.dat)"
 
-# Without input the window stays open; the button searches once the input is there.
 setup ''
-start &
-pid=$!
-for i in $(seq 60); do
-    button=$(window 搜索)
-    [ -n "$button" ] && break
-    sleep 0.5
-done
-check "no input: window open" "yes" "$(kill -0 $pid 2>/dev/null && [ -n "$(window 搜索喷头路径)" ] && echo yes)"
+start
+check "no input: exit code" 0 $?
 check "no input: nothing written" "missing missing" "$(got syvino_jg.dat) $(got syvino_jg1.dat)"
-printf "$network" > "$dir/fcadini/syvino_sr.dat"
-[ -n "$button" ] && xdotool mousemove --window "$button" 10 10 click 1
-wait $pid
-check "button: exit code" 0 $?
-check "button: syvino_jg.dat" "$routes" "$(got syvino_jg.dat)"
 
 echo "$passed passed, $failed failed"
 [ "$failed" -eq 0 ]
