@@ -37,8 +37,7 @@ namespace SYVINO
             // number, e.g. "2,5,7,".
             if (startNode == end)
             {
-                int s = visitNodes[0];
-                string b = s.ToString() + ",";
+                string route = visitNodes[0].ToString() + ",";
                 for (int i = 0; i < visitNodes.Count; i++)
                 {
                     if (i == visitNodes.Count - 1)
@@ -52,9 +51,9 @@ namespace SYVINO
                             return ps.EndNode.Equals(visitNodes[i]);
                         return false;
                     }).First();
-                    b = b + p.PipeSectionNumber.ToString() + ",";
+                    route = route + p.PipeSectionNumber.ToString() + ",";
                 }
-                paths.Add(b);
+                paths.Add(route);
                 // Back off one node and continue from the new top of the stack.
                 visitNodes.RemoveAt(visitNodes.Count - 1);
                 MoveNext();
@@ -95,8 +94,8 @@ namespace SYVINO
         private string GetPathNow()
         {
             // Files are located beside the executable, not in the working directory.
-            var hGlobalDLL = System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0];
-            return Path.GetDirectoryName(hGlobalDLL.FullyQualifiedName);
+            var module = System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0];
+            return Path.GetDirectoryName(module.FullyQualifiedName);
         }
     }
 }

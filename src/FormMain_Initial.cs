@@ -39,15 +39,15 @@ namespace SYVINO
             try
             {
                 psSource = new List<PipeSection>();
-                var qa = GetPathNow() + "\\fcadini\\syvino_sr.dat";
+                var srPath = GetPathNow() + "\\fcadini\\syvino_sr.dat";
                 // Without the input file, no result file is written and the program exits.
-                if (!File.Exists(qa))
+                if (!File.Exists(srPath))
                 {
                     Application.Exit();
                     return;
                 }
                 // Read and written with the system ANSI code page.
-                var txtSource = File.ReadAllLines(qa, System.Text.Encoding.Default).ToList();
+                var txtSource = File.ReadAllLines(srPath, System.Text.Encoding.Default).ToList();
                 // The first line is the supply node id (the search target). The second is the head
                 // count n, and heads are nodes 1..n. Every later line is one section as
                 // "start,end".
@@ -59,10 +59,10 @@ namespace SYVINO
                 txtSource = txtSource.GetRange(2, txtSource.Count - 2);
                 txtSource.ForEach(txt =>
                 {
-                    var nodes = txtSource[txtCount].Split(',').ToArray();
+                    var fields = txtSource[txtCount].Split(',').ToArray();
                     PipeSection p = new PipeSection();
-                    p.StartNode = int.Parse(nodes[0]);
-                    p.EndNode = int.Parse(nodes[1]);
+                    p.StartNode = int.Parse(fields[0]);
+                    p.EndNode = int.Parse(fields[1]);
                     p.PipeSectionNumber = pipeSectionNumber;
                     psSource.Add(p);
                     txtCount++;
@@ -113,8 +113,8 @@ namespace SYVINO
                     }
                     catch { }
                 }
-                var qb = GetPathNow() + "\\fcadini\\syvino_jg.dat";
-                StreamWriter sw = new StreamWriter(qb, false, System.Text.Encoding.Default);
+                var jgPath = GetPathNow() + "\\fcadini\\syvino_jg.dat";
+                StreamWriter sw = new StreamWriter(jgPath, false, System.Text.Encoding.Default);
                 // A head that is not found writes code 1 instead of routes. Duplicate routes are
                 // dropped only when writing.
                 if (found < n)
@@ -124,17 +124,17 @@ namespace SYVINO
                 sw.Close();
                 // This second file gets "1" whenever the run finishes without an exception,
                 // whether or not routes were found.
-                var qc = GetPathNow() + "\\fcadini\\syvino_jg1.dat";
-                if (!File.Exists(qc))
-                    File.Create(qc).Close();
-                StreamWriter sw1 = new StreamWriter(qc, false, System.Text.Encoding.Default);
+                var jg1Path = GetPathNow() + "\\fcadini\\syvino_jg1.dat";
+                if (!File.Exists(jg1Path))
+                    File.Create(jg1Path).Close();
+                StreamWriter sw1 = new StreamWriter(jg1Path, false, System.Text.Encoding.Default);
                 sw1.WriteLine("1");
                 sw1.Close();
             }
             catch
             {
-                var qb = GetPathNow() + "\\fcadini\\syvino_jg.dat";
-                StreamWriter sw = new StreamWriter(qb, false, System.Text.Encoding.Default);
+                var jgPath = GetPathNow() + "\\fcadini\\syvino_jg.dat";
+                StreamWriter sw = new StreamWriter(jgPath, false, System.Text.Encoding.Default);
                 sw.WriteLine("1");
                 sw.Close();
             }
