@@ -46,8 +46,7 @@ namespace SYVINO
                     // i + 1 and ending at i. First throws if no section matches.
                     PipeSection p = psSource.Where(ps =>
                     {
-                        var psStartNode = ps.StartNode;
-                        if (psStartNode.Equals(visitNodes[i + 1]))
+                        if (ps.StartNode.Equals(visitNodes[i + 1]))
                             return ps.EndNode.Equals(visitNodes[i]);
                         return false;
                     }).First();

@@ -55,24 +55,22 @@ namespace SYVINO
                 var n = int.Parse(txtSource[1]);
                 // Section numbers continue after the head ids: with n = 3, the first section is 4.
                 int pipeSectionNumber = n + 1;
-                int txtCount = 0;
                 txtSource = txtSource.GetRange(2, txtSource.Count - 2);
                 txtSource.ForEach(txt =>
                 {
-                    var fields = txtSource[txtCount].Split(',').ToArray();
+                    var fields = txt.Split(',');
                     PipeSection p = new PipeSection();
                     p.StartNode = int.Parse(fields[0]);
                     p.EndNode = int.Parse(fields[1]);
                     p.PipeSectionNumber = pipeSectionNumber;
                     psSource.Add(p);
-                    txtCount++;
                     pipeSectionNumber++;
                 });
                 for (int i = 1; i <= n; i++)
                 {
                     // Each head must be the EndNode of some section. Otherwise First throws and
                     // the whole run fails.
-                    PipeSection p = psSource.Where(ps => ps.EndNode.Equals(i)).ToList().First();
+                    PipeSection p = psSource.Where(ps => ps.EndNode.Equals(i)).First();
                     nozzlespsSource.Add(p);
                 }
                 nozzlespsSource = nozzlespsSource.OrderBy(ps => ps.EndNode).ToList();//给喷头集合排序
@@ -82,7 +80,7 @@ namespace SYVINO
                     nodes.Add(ps.StartNode);
                     nodes.Add(ps.EndNode);
                 });
-                nodes = nodes.Distinct().ToList().OrderBy(node => node).ToList();//找出节点集合
+                nodes = nodes.Distinct().OrderBy(node => node).ToList();//找出节点集合
                 // Sized by the largest id so g can be indexed by node id.
                 g = new List<int>[nodes.Max() + 1];//给邻接表分配节点空间
                 for (int i = 0; i < g.Length; i++)
